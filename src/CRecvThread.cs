@@ -45,9 +45,9 @@ namespace UnitedUI
                     }
 
                     int iEnd = m_sRData.IndexOf('#');
-                    // With no '#' yet, the frame is incomplete, so the loop waits for more data
-                    // without consuming anything.
-                    if (iEnd == -1)
+                    // With no '$' or no '#' yet, the frame is incomplete, so the loop waits for
+                    // more data without consuming anything.
+                    if (iStart == -1 || iEnd == -1)
                         break;
 
                     string sRecv = m_sRData.Substring(iStart, iEnd + 1);
