@@ -8,7 +8,7 @@ dotnet build src/UnitedUI.csproj -v q -nologo
 dotnet build stubs/Jig/Jig.csproj -v q -nologo
 gcc -shared -fPIC -o stubs/ptyshim.so stubs/ptyshim.c -ldl
 socat pty,raw,echo=0,link=/tmp/unitedui-app pty,raw,echo=0,link=/tmp/unitedui-jig &
-trap 'kill $(jobs -p) 2>/dev/null' EXIT
+trap 'kill 0' EXIT
 while [ ! -e /tmp/unitedui-jig ]; do sleep 0.1; done
 run=()
 [ -n "$DISPLAY" ] || run=(xvfb-run -a -s "-screen 0 1400x900x24")
