@@ -272,8 +272,7 @@ namespace UnitedUI
             _set_pk();
         }
         /// <summary>
-        /// Copy of parsed fields. MonInterval, JigI2cSpeed, JigLibVer, SenCount and RefCount are
-        /// not copied, so they keep their defaults.
+        /// Copy of parsed fields.
         /// </summary>
         public virtual void RecvSet(Packet pk)
         {
@@ -292,6 +291,11 @@ namespace UnitedUI
             m_sFWVer = pk.m_sFWVer;
             m_sMakeDate = pk.m_sMakeDate;
             m_sFWTargetIC = pk.m_sFWTargetIC;
+            m_senCnt = pk.m_senCnt;
+            m_refCnt = pk.m_refCnt;
+            m_jigLibVer = pk.m_jigLibVer;
+            m_jigI2cSpeed = pk.m_jigI2cSpeed;
+            m_monInterval = pk.m_monInterval;
         }
 
         /// <summary>
