@@ -54,10 +54,10 @@ namespace UnitedUI
 
                     // If a second '$' appears before the '#', the earlier frame was cut short, so
                     // only the last '$' onward is parsed.
-                    int iCheckSal = sRecv.LastIndexOf('$');
-                    if (iCheckSal != 0)
+                    int iLastStart = sRecv.LastIndexOf('$');
+                    if (iLastStart != 0)
                     {
-                        sRecv = sRecv.Substring(iCheckSal);
+                        sRecv = sRecv.Substring(iLastStart);
                     }
 
                     Packet rpk = new Packet(sRecv);

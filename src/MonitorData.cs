@@ -96,16 +96,16 @@ namespace UnitedUI
         /// </summary>
         public void SetTouch(string touchStr)
         {
-            byte tdu3;
+            byte byTouch;
             String msg = "";
 
             for (int i = 0; i < 3; i++)
             {
-                tdu3 = Convert.ToByte(touchStr.Substring(i * 2, 2), 16);
+                byTouch = Convert.ToByte(touchStr.Substring(i * 2, 2), 16);
                 
                 for (int j = 0; j < 4; j++)
                 {
-                    m_Channel[i * 4 + j].Touch = (byte)((tdu3 >> j * 2) & 0x03);
+                    m_Channel[i * 4 + j].Touch = (byte)((byTouch >> j * 2) & 0x03);
                 }
             }
 
