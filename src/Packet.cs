@@ -76,7 +76,7 @@ namespace UnitedUI
         private string m_sTouch;
         private int m_iRCnt=0;            // 읽은 데이터 카운트
         private string m_sRegData;          // 앞에 카운트 빼고 나머지 읽은 데이터
-        private string m_sChipID;           
+        private string m_sI2cAddr;           
         private string m_sSucc;
         private string m_sFWVer;
         private string m_sMakeDate; 
@@ -148,7 +148,7 @@ namespace UnitedUI
 
         public string I2cAddr
         {
-            get { return m_sChipID; }
+            get { return m_sI2cAddr; }
         }
 
         public string Succ
@@ -203,7 +203,7 @@ namespace UnitedUI
             m_ch = 0;
             m_iRCnt=0;
             m_sRegData = string.Empty;
-            m_sChipID = string.Empty;
+            m_sI2cAddr = string.Empty;
             m_sSucc = string.Empty;
             m_sFWVer = string.Empty;
             m_sMakeDate = string.Empty;
@@ -221,13 +221,13 @@ namespace UnitedUI
 
         public static string GetSendPacketString(params object[] args)
         {
-            string Packet = string.Empty;
-            Packet.Kinds dicKey = (Packet.Kinds)args[0];
+            string sPacket = string.Empty;
+            Packet.Kinds kind = (Packet.Kinds)args[0];
             // The key is found by dictionary position, not by key lookup.
-            string Cmd = m_dicPacket.ElementAt((int)args[0]).Key;
-            string Data = string.Empty;
+            string sCmd = m_dicPacket.ElementAt((int)kind).Key;
+            string sData = string.Empty;
 
-            switch (dicKey)
+            switch (kind)
             {
                 // Read, Write 시 값 인자 있는 것
                 case Kinds.RegSingleRead:
@@ -237,22 +237,22 @@ namespace UnitedUI
                 case Kinds.MonSetMonInterval :
                 case Kinds.HwSetRelay :
                 case Kinds.HwSetJigI2cSpeed :
-                    Data = (string)args[1];
+                    sData = (string)args[1];
                     break;
 
                 // bool 값에 따라 각각 다른 명령인 것
                 case Kinds.RegMonTouch:
                 case Kinds.RegMonDetails:
-                    Data = (bool)args[1] ? "E" : "D" ;
+                    sData = (bool)args[1] ? "E" : "D" ;
                     break;
             }
 
-            Packet = "@";
-            Packet += Cmd;
-            Packet += Data;
-            Packet += "#";
+            sPacket = "@";
+            sPacket += sCmd;
+            sPacket += sData;
+            sPacket += "#";
 
-            return Packet;
+            return sPacket;
         }
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace UnitedUI
             m_touchPer = pk.m_touchPer;
             m_iRCnt = pk.m_iRCnt;
             m_sRegData = pk.m_sRegData;
-            m_sChipID = pk.m_sChipID;
+            m_sI2cAddr = pk.m_sI2cAddr;
             m_sSucc = pk.m_sSucc;
             m_sFWVer = pk.m_sFWVer;
             m_sMakeDate = pk.m_sMakeDate;
@@ -393,7 +393,7 @@ namespace UnitedUI
                     case Kinds.RegReadI2cAddr:
                     case Kinds.RegWriteI2cAddr:
                         {
-                            m_sChipID = m_sData.Substring(0,2);
+                            m_sI2cAddr = m_sData.Substring(0,2);
                             break;
                         }
                     case Kinds.RegRead:
