@@ -21,7 +21,7 @@ namespace UnitedUI
         private static Mutex m_TDMutex = new Mutex();
 
         private ChannelData[] m_Channel = new ChannelData[13];
-        private byte channel = 0;
+        private byte m_channelNo = 0;
         private MonitoringLog m_printSimple = new MonitoringLog();
         private MonitoringLog m_printDetails = new MonitoringLog();
 
@@ -33,8 +33,8 @@ namespace UnitedUI
 
         public byte ChannelNo
         {
-            set { channel = value; }
-            get { return channel; }
+            set { m_channelNo = value; }
+            get { return m_channelNo; }
         }
         
         public MonitorData()
@@ -116,10 +116,7 @@ namespace UnitedUI
                     msg += " " + DefineIc.MonData.Channel[i].Touch;
                 }
 
-                if (Define.GV.gMonLogEnabled)
-                {
-                    m_printSimple.Print(msg);
-                }
+                m_printSimple.Print(msg);
             }
         }
 
@@ -131,24 +128,24 @@ namespace UnitedUI
         {
             lock (this)
             {
-                channel = rpk.Channel;
+                m_channelNo = rpk.Channel;
                 if (rpk.SenCount > MIN_SEN_CNT)
                 {
-                    m_Channel[channel].SenCount = rpk.SenCount;
-                    m_Channel[channel].RefCount = rpk.RefCount;
+                    m_Channel[m_channelNo].SenCount = rpk.SenCount;
+                    m_Channel[m_channelNo].RefCount = rpk.RefCount;
                     // The raw percent byte is scaled by 0.05, so 200 gives 10.0.
-                    m_Channel[channel].Percent = (float)(Convert.ToDouble(rpk.TouchPer) * 0.05);
+                    m_Channel[m_channelNo].Percent = (float)(rpk.TouchPer * 0.05);
                 }
                 else
                 {
-                    m_Channel[channel].SenCount = 0;
-                    m_Channel[channel].RefCount = 0;
-                    m_Channel[channel].Percent = 0;
+                    m_Channel[m_channelNo].SenCount = 0;
+                    m_Channel[m_channelNo].RefCount = 0;
+                    m_Channel[m_channelNo].Percent = 0;
                 }
 
                 // A details row is logged only when entry 12 arrives, so each row holds one full
                 // sweep of all thirteen entries.
-                if (Define.GV.gMonLogEnabled && channel == 12)
+                if (Define.GV.gMonLogEnabled && m_channelNo == 12)
                 {
                     String msg = "";
 
